@@ -1,0 +1,21 @@
+/// <summary>
+/// Values 0 to 7 are implicit. INTERRUPTED jumps to 14 and TIMEOUT follows at 15, and the write and
+/// key errors run from 2000 to 2003. Casting any other integer gives a value with no name.
+/// </summary>
+public enum GP_AppStateStatusCodes
+{
+    STATUS_OK,
+    STATUS_INTERNAL_ERROR,
+    STATUS_CLIENT_RECONNECT_REQUIRED,
+    STATUS_NETWORK_ERROR_STALE_DATA,
+    STATUS_NETWORK_ERROR_NO_DATA,
+    STATUS_NETWORK_ERROR_OPERATION_DEFERRED,
+    STATUS_NETWORK_ERROR_OPERATION_FAILED,
+    STATUS_DEVELOPER_ERROR,
+    STATUS_INTERRUPTED = 14,
+    STATUS_TIMEOUT,
+    STATUS_WRITE_OUT_OF_DATE_VERSION = 2000,
+    STATUS_WRITE_SIZE_EXCEEDED,
+    STATUS_STATE_KEY_NOT_FOUND,
+    STATUS_STATE_KEY_LIMIT_EXCEEDED
+}

@@ -1,0 +1,17 @@
+/// <summary>
+/// 0x2711 is 10001, and the members after it count up to RESULT_INVALID_ROOM at 10008.
+/// </summary>
+public enum GP_GamesActivityResultCodes
+{
+    RESULT_OK = -1,
+    RESULT_CANCELED = 0,
+    RESULT_FIRST_USER = 1,
+    RESULT_RECONNECT_REQUIRED = 0x2711,
+    RESULT_SIGN_IN_FAILED,
+    RESULT_LICENSE_FAILED,
+    RESULT_APP_MISCONFIGURED,
+    RESULT_LEFT_ROOM,
+    RESULT_NETWORK_FAILURE,
+    RESULT_SEND_REQUEST_FAILED,
+    RESULT_INVALID_ROOM
+}

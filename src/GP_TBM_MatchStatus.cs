@@ -1,0 +1,11 @@
+/// <summary>
+/// Runs from AUTO_MATCHING at 0 to CANCELED at 4.
+/// </summary>
+public enum GP_TBM_MatchStatus
+{
+    MATCH_STATUS_AUTO_MATCHING,
+    MATCH_STATUS_ACTIVE,
+    MATCH_STATUS_COMPLETE,
+    MATCH_STATUS_EXPIRED,
+    MATCH_STATUS_CANCELED
+}
