@@ -19,8 +19,7 @@ public class Play : MonoBehaviour {
 			Vector3 pos = Camera.main.ScreenToWorldPoint(teste);
 			RaycastHit2D hit = Physics2D.Raycast(pos,transform.forward,100f,256);
 			if (hit) {
-				// This loads "DayHero" without a space, while the other scripts use "Day Hero".
-				SceneManager.LoadScene("DayHero");
+				SceneManager.LoadScene("Day Hero");
 			}
 		}
 	}

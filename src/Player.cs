@@ -900,14 +900,14 @@ public class Player : MonoBehaviour
 				if(Peso < 3f)
 				{
 					// Gives 1..10, so a trap is armed on about 1 in 10 gifts, and only when no
-					// other trap is pending. The roll of 1..3 picks the cage, the slow pool or the
-					// bomb.
+					// other trap is pending. The roll of 1..4 picks the cage, the slow pool, the
+					// bomb or the ice.
 					int RandomFloat = Random.Range(1,11);
 					if(RandomFloat == 10)
 					{
 						if(!TheCageActivated && !IceStrikeActivated && !SlowPoolActivated && !BombActivated)
 						{
-							int RandomPower = Random.Range(1,4);
+							int RandomPower = Random.Range(1,5);
 							if(RandomPower == 1)
 							{
 								TheCageActivated = true;
@@ -919,6 +919,10 @@ public class Player : MonoBehaviour
 							else if (RandomPower == 3)
 							{
 								BombActivated = true;
+							}
+							else if (RandomPower == 4)
+							{
+								IceStrikeActivated = true;
 							}
 						}
 					}
