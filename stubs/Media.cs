@@ -14,12 +14,14 @@ namespace UnityEngine {
 
 		public AudioClip clip;
 
+		string Music => clip == null ? "music " : "music " + clip.name + " ";
+
 		public void Play() {
-			Engine.Write("music " + clip?.name + " plays");
+			Engine.Write(Music + "plays");
 		}
 
 		public void Pause() {
-			Engine.Write("music " + clip?.name + " pauses");
+			Engine.Write(Music + "pauses");
 		}
 
 		public void Stop() {
