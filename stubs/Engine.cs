@@ -86,7 +86,7 @@ namespace UnityEngine {
 		/// <summary>Runs one frame.</summary>
 		public static void Step(float deltaTime) {
 			Time.deltaTime = deltaTime;
-			foreach (MonoBehaviour b in Behaviours()) {
+			foreach (MonoBehaviour b in Components<MonoBehaviour>()) {
 				if (!b.started && b.isActiveAndEnabled) {
 					b.started = true;
 					Send(b, "Start");
@@ -94,7 +94,7 @@ namespace UnityEngine {
 			}
 			Physics2D.Simulate();
 			foreach (string message in new[] { "Update", "LateUpdate" }) {
-				foreach (MonoBehaviour b in Behaviours()) {
+				foreach (MonoBehaviour b in Components<MonoBehaviour>()) {
 					if (b.started && b.isActiveAndEnabled) {
 						Send(b, message);
 					}
@@ -138,10 +138,6 @@ namespace UnityEngine {
 				}
 			}
 			return found;
-		}
-
-		static List<MonoBehaviour> Behaviours() {
-			return Components<MonoBehaviour>();
 		}
 
 		/// <summary>Calls a message on every script of the object, as the engine does: by name, private ones too.</summary>

@@ -14,8 +14,6 @@ namespace UnityEngine {
 
 		public Vector2 size = new Vector2(1f, 1f);
 
-		internal bool Live => isActiveAndEnabled;
-
 		internal bool Overlaps(BoxCollider2D other) {
 			Vector3 a = transform.position;
 			Vector3 b = other.transform.position;
@@ -49,7 +47,7 @@ namespace UnityEngine {
 		/// <summary>The first live collider whose layer is in the mask and whose box holds the origin.</summary>
 		public static RaycastHit2D Raycast(Vector2 origin, Vector2 direction, float distance, int layerMask) {
 			foreach (BoxCollider2D c in Engine.Components<BoxCollider2D>()) {
-				if (c.Live && (layerMask & 1 << c.gameObject.layer) != 0 && c.Holds(origin)) {
+				if (c.isActiveAndEnabled && (layerMask & 1 << c.gameObject.layer) != 0 && c.Holds(origin)) {
 					return new RaycastHit2D { collider = c };
 				}
 			}
@@ -58,7 +56,7 @@ namespace UnityEngine {
 
 		/// <summary>Sends Enter for the pairs that began to overlap and Exit for those that stopped.</summary>
 		internal static void Simulate() {
-			List<BoxCollider2D> live = Engine.Components<BoxCollider2D>().FindAll(c => c.Live);
+			List<BoxCollider2D> live = Engine.Components<BoxCollider2D>().FindAll(c => c.isActiveAndEnabled);
 			List<(BoxCollider2D, BoxCollider2D)> now = new List<(BoxCollider2D, BoxCollider2D)>();
 			for (int i = 0; i < live.Count; i++) {
 				for (int j = i + 1; j < live.Count; j++) {
