@@ -64,7 +64,6 @@ namespace UnityEngine {
 
 		/// <summary>Takes the object and its children out of the scene; it only serves Instantiate.</summary>
 		public static GameObject Prefab(GameObject g) {
-			g.prefab = true;
 			Objects.Remove(g);
 			foreach (Transform child in g.transform.children) {
 				Prefab(child.gameObject);
@@ -217,7 +216,6 @@ namespace UnityEngine {
 		static GameObject Copy(GameObject original, Dictionary<Object, Object> copies) {
 			GameObject copy = (GameObject)original.MemberwiseClone();
 			copies[original] = copy;
-			copy.prefab = false;
 			copy.components = new List<Component>();
 			foreach (Component c in original.components) {
 				Component part = (Component)c.MemberwiseClone();
@@ -248,7 +246,6 @@ namespace UnityEngine {
 		public int layer;
 		internal bool active = true;
 		internal bool dead;
-		internal bool prefab;
 		internal List<Component> components = new List<Component>();
 
 		/// <summary>A new object joins the current scene.</summary>
