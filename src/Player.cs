@@ -886,7 +886,9 @@ public class Player : MonoBehaviour
 				}
 				else
 				{
-					AuxX = DeltaX/Mathf.Abs(DeltaY);
+					// Standing still (both deltas zero) gives no direction to divide by: the
+					// slide goes straight up.
+					AuxX = DeltaY == 0 ? 0 : DeltaX/Mathf.Abs(DeltaY);
 					AuxY = 1f*Mathf.Sign(DeltaY);
 				}
 				InIceDirection = new Vector3(AuxX,AuxY,-6);

@@ -146,6 +146,13 @@ public class DayHeroTests : GameTest {
 		Walk(0.8f, 3f, 4f);
 		Assert.True(Logged("sound EscorregaGelo"));
 		Assert.InRange(At("Player").y, 0.7f, 0.8f);
+
+		Open("Day Hero", 23);
+		Walk(0.7f, -3.2f, 3f);
+		Walk(0.8f, -1.47f, 2f);
+		Walk(2f, -2f, 2f);
+		Assert.Equal(0.8f, At("Player").x);
+		Assert.InRange(At("Player").y, 0.7f, 0.8f);
 	}
 
 	[Fact]
