@@ -551,9 +551,9 @@ public class Player : MonoBehaviour
 											else if(Peso == 1.5f)
 											{
 												// Upward also reapplies the settings when the bag is
-												// in BigBagMovStopped, because that stopped state
-												// does not change the scale.
-												if(Baganim.gameObject.transform.localScale.x != 0.8f || !Baganim.GetCurrentAnimatorStateInfo(0).IsName("BigBagMovStopped"))
+												// not already in BigBagMov, as in BigBagMovStopped,
+												// because that stopped state does not change the scale.
+												if(Baganim.gameObject.transform.localScale.x != 0.8f || !Baganim.GetCurrentAnimatorStateInfo(0).IsName("BigBagMov"))
 												{
 													Baganim.Play("BigBagMov");
 													Baganim.gameObject.transform.localPosition = new Vector3(1f,-0.4f,-0.2f);
@@ -563,7 +563,7 @@ public class Player : MonoBehaviour
 											}
 											else if(Peso == 2)
 											{
-												if(Baganim.gameObject.transform.localScale.x != 1.01f || !Baganim.GetCurrentAnimatorStateInfo(0).IsName("BigBagMovStopped"))
+												if(Baganim.gameObject.transform.localScale.x != 1.01f || !Baganim.GetCurrentAnimatorStateInfo(0).IsName("BigBagMov"))
 												{
 													Baganim.Play("BigBagMov");
 													Baganim.gameObject.transform.localPosition = new Vector3(1f,-0.4f,-0.2f);
@@ -573,7 +573,7 @@ public class Player : MonoBehaviour
 											}
 											else if(Peso == 2.5f)
 											{
-												if(Baganim.gameObject.transform.localScale.x != 1.1f || !Baganim.GetCurrentAnimatorStateInfo(0).IsName("BigBagMovStopped"))
+												if(Baganim.gameObject.transform.localScale.x != 1.1f || !Baganim.GetCurrentAnimatorStateInfo(0).IsName("BigBagMov"))
 												{
 													Baganim.Play("BigBagMov");
 													Baganim.gameObject.transform.localPosition = new Vector3(1f,0f,-0.2f);
@@ -583,7 +583,7 @@ public class Player : MonoBehaviour
 											}
 											else if(Peso == 3)
 											{
-												if(Baganim.gameObject.transform.localScale.x != 1.4f || !Baganim.GetCurrentAnimatorStateInfo(0).IsName("BigBagMovStopped"))
+												if(Baganim.gameObject.transform.localScale.x != 1.4f || !Baganim.GetCurrentAnimatorStateInfo(0).IsName("BigBagMov"))
 												{
 													Baganim.Play("BigBagMov");
 													Baganim.gameObject.transform.localPosition = new Vector3(1f,1f,-0.2f);

@@ -45,6 +45,13 @@ public class DayHeroTests : GameTest {
 		start = At("Player");
 		Walk(0f, 0f, 0.5f);
 		Assert.Equal(17 * 0.1f / 1.5f, Distance(start, At("Player")), 3);
+
+		Forget();
+		Walk(0f, 1f, 4f);
+		Assert.False(Logged("animator Bag plays BigBagMov"));
+		Forget();
+		Walk(0.1f, 2f, 0.5f);
+		Assert.True(Logged("animator Bag plays BigBagMov"));
 	}
 
 	[Fact]
