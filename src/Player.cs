@@ -646,13 +646,21 @@ public class Player : MonoBehaviour
 				{
 					if(StopFromLeft && Destination.x < transform.position.x)
 					{
-						// Blocked sideways: move only vertically toward Destination.y. Example:
-						// Peso 2.5 in a slow zone gives 3/2.5*0.5 = 0.6 units per second.
+						// Blocked sideways: move only vertically toward Destination.y, and end the
+						// walk there. Example: Peso 2.5 in a slow zone gives 3/2.5*0.5 = 0.6 units per second.
 						transform.position = Vector3.MoveTowards(transform.position, new Vector3(transform.position.x,Destination.y,-6),3*Time.deltaTime/Peso*SlowDown);
+						if(transform.position.y == Destination.y)
+						{
+							Destination.x = transform.position.x;
+						}
 					}
 					else if(StopFromRight && Destination.x > transform.position.x)
 					{
 						transform.position = Vector3.MoveTowards(transform.position, new Vector3(transform.position.x,Destination.y,-6),3*Time.deltaTime/Peso*SlowDown);
+						if(transform.position.y == Destination.y)
+						{
+							Destination.x = transform.position.x;
+						}
 					}
 					else
 					{
