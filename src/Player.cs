@@ -163,7 +163,7 @@ public class Player : MonoBehaviour
 				{
 					if(transform.position.y < 1f)
 					{
-						TheCageTemp = Instantiate(TheCage,new Vector3(0,0,9),Quaternion.identity) as GameObject;
+						TheCageTemp = Instantiate(TheCage,new Vector3(0,0,9),Quaternion.identity);
 						TheCageActivated = false;
 						SoundJim(11);
 						SoundJim(12);
@@ -194,11 +194,11 @@ public class Player : MonoBehaviour
 
 				if(DontHaveName == 1)
 				{
-					IceStrikeTemp = Instantiate(IceStrike,new Vector3(-0.7f,-0.4f,8f),Quaternion.identity) as GameObject;
+					IceStrikeTemp = Instantiate(IceStrike,new Vector3(-0.7f,-0.4f,8f),Quaternion.identity);
 				}
 				else if(DontHaveName == 2)
 				{
-					IceStrikeTemp = Instantiate(IceStrike,new Vector3(0.7f,-0.4f,8f),Quaternion.identity) as GameObject;
+					IceStrikeTemp = Instantiate(IceStrike,new Vector3(0.7f,-0.4f,8f),Quaternion.identity);
 				}
 
 				IceStrikeActivated = false;
@@ -622,7 +622,7 @@ public class Player : MonoBehaviour
 										{
 											Destroy(LastPointer);
 										}
-										LastPointer = Instantiate(ClickPointer,new Vector3(worldPos.x,worldPos.y,0),Quaternion.identity) as GameObject;
+										LastPointer = Instantiate(ClickPointer,new Vector3(worldPos.x,worldPos.y,0),Quaternion.identity);
 									}
 									
 									// Each touch over a target keeps the marker for 0.3 s more of

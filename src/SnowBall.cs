@@ -63,11 +63,11 @@ public class SnowBall : MonoBehaviour
         {
             if (!this.GoingToLeft)
             {
-                this.ThisWarning = (UnityEngine.Object.Instantiate(this.Warning, new Vector3(-2.4f, this.BolaDeNeve.transform.position.y, this.BolaDeNeve.transform.position.z - 0.1f), Quaternion.identity) as GameObject);
+                this.ThisWarning = UnityEngine.Object.Instantiate(this.Warning, new Vector3(-2.4f, this.BolaDeNeve.transform.position.y, this.BolaDeNeve.transform.position.z - 0.1f), Quaternion.identity);
             }
             if (this.GoingToLeft)
             {
-                this.ThisWarning = (UnityEngine.Object.Instantiate(this.Warning, new Vector3(2.4f, this.BolaDeNeve.transform.position.y, this.BolaDeNeve.transform.position.z - 0.1f), Quaternion.identity) as GameObject);
+                this.ThisWarning = UnityEngine.Object.Instantiate(this.Warning, new Vector3(2.4f, this.BolaDeNeve.transform.position.y, this.BolaDeNeve.transform.position.z - 0.1f), Quaternion.identity);
             }
             this.WarningTimer = 0.5f;
         }
