@@ -44,11 +44,11 @@ public class MenuClick : MonoBehaviour {
 
 		if (Input.touchCount > 0) {
 			if (Input.GetTouch(0).phase == TouchPhase.Began) {
-				Vector3 teste = Input.GetTouch(0).position;
+				Vector3 screenPos = Input.GetTouch(0).position;
 				// Moves the screen point to z -20 before projecting so the ray starts in front of
 				// the colliders and travels along forward.
-				teste.z = -20;
-				Vector3 pos = Camera.main.ScreenToWorldPoint(teste);
+				screenPos.z = -20;
+				Vector3 pos = Camera.main.ScreenToWorldPoint(screenPos);
 				// Layer masks are bit values: 256 is layer 8, 512 is 9, 2048 is 11, 4096 is 12,
 				// 8192 is 13, 16384 is 14, 524288 is 19, 1048576 is 20, 2097152 is 21 and 4194304
 				// is 22.

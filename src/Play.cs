@@ -14,9 +14,9 @@ public class Play : MonoBehaviour {
 	
 	void Update () {
 		if (Input.GetMouseButtonDown(0)) {
-			Vector3 teste = Input.mousePosition;
-			teste.z = -20;
-			Vector3 pos = Camera.main.ScreenToWorldPoint(teste);
+			Vector3 screenPos = Input.mousePosition;
+			screenPos.z = -20;
+			Vector3 pos = Camera.main.ScreenToWorldPoint(screenPos);
 			RaycastHit2D hit = Physics2D.Raycast(pos,transform.forward,100f,256);
 			if (hit) {
 				SceneManager.LoadScene("Day Hero");

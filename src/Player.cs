@@ -190,13 +190,13 @@ public class Player : MonoBehaviour
 			{
 				SoundJim(11);
 				SoundJim(13);
-				int DontHaveName = Random.Range(1,3);
+				int RandomLane = Random.Range(1,3);
 
-				if(DontHaveName == 1)
+				if(RandomLane == 1)
 				{
 					IceStrikeTemp = Instantiate(IceStrike,new Vector3(-0.7f,-0.4f,8f),Quaternion.identity);
 				}
-				else if(DontHaveName == 2)
+				else if(RandomLane == 2)
 				{
 					IceStrikeTemp = Instantiate(IceStrike,new Vector3(0.7f,-0.4f,8f),Quaternion.identity);
 				}
@@ -912,8 +912,8 @@ public class Player : MonoBehaviour
 					// Gives 1..10, so a trap is armed on about 1 in 10 gifts, and only when no
 					// other trap is pending. The roll of 1..4 picks the cage, the slow pool, the
 					// bomb or the ice.
-					int RandomFloat = Random.Range(1,11);
-					if(RandomFloat == 10)
+					int RandomChance = Random.Range(1,11);
+					if(RandomChance == 10)
 					{
 						if(!TheCageActivated && !IceStrikeActivated && !SlowPoolActivated && !BombActivated)
 						{
@@ -1043,11 +1043,11 @@ public class Player : MonoBehaviour
 				
 				// One point per 0.5 of weight above empty. Example: Peso 3 gives (3-1)/0.5 = 4
 				// points.
-				int BaguiAux = (int)((Peso-1f)/0.5f);
-				PointsInGame += BaguiAux;
+				int EarnedPoints = (int)((Peso-1f)/0.5f);
+				PointsInGame += EarnedPoints;
 				PointsHUD.text = ""+PointsInGame;
 				
-				HUDManager.TotalBiscoitos += BaguiAux;
+				HUDManager.TotalBiscoitos += EarnedPoints;
 				// The running total is written to PlayerPrefs at once, so it survives the app
 				// closing.
 				PlayerPrefs.SetInt("TotalBiscoitos",HUDManager.TotalBiscoitos);

@@ -23,43 +23,43 @@ public class SnowBall : MonoBehaviour
     {
         // The integer Random.Range excludes its upper bound, so this gives 1 or 2 with equal odds.
         // A ball on 1 starts at x = -4 moving right; a ball on 2 starts at x = 4 moving left.
-        int num = UnityEngine.Random.Range(1, 3);
-        if (num == 1)
+        int randomValue = UnityEngine.Random.Range(1, 3);
+        if (randomValue == 1)
         {
             this.GoingToLeft = false;
             this.BolaDeNeve.transform.position = new Vector3(-4f, this.BolaDeNeve.transform.position.y, this.BolaDeNeve.transform.position.z);
         }
-        if (num == 2)
+        if (randomValue == 2)
         {
             this.GoingToLeft = true;
             this.BolaDeNeve.transform.position = new Vector3(4f, this.BolaDeNeve.transform.position.y, this.BolaDeNeve.transform.position.z);
         }
-        // Gives 1 to 5 with equal odds, mapped to 1 + 0.5 * (num - 1) units per second. For
+        // Gives 1 to 5 with equal odds, mapped to 1 + 0.5 * (randomValue - 1) units per second. For
         // example, 4 gives 2.5.
-        num = UnityEngine.Random.Range(1, 6);
-        if (num == 1)
+        randomValue = UnityEngine.Random.Range(1, 6);
+        if (randomValue == 1)
         {
             this.Speed = 1f;
         }
-        if (num == 2)
+        if (randomValue == 2)
         {
             this.Speed = 1.5f;
         }
-        if (num == 3)
+        if (randomValue == 3)
         {
             this.Speed = 2f;
         }
-        if (num == 4)
+        if (randomValue == 4)
         {
             this.Speed = 2.5f;
         }
-        if (num == 5)
+        if (randomValue == 5)
         {
             this.Speed = 3f;
         }
         // Only the two fastest speeds, 2.5 and 3, place a warning marker. It sits at x = ±2.4 on
         // the entry side, 0.1 nearer in z so it draws in front, and lasts 0.5 seconds.
-        if (num >= 4)
+        if (randomValue >= 4)
         {
             if (!this.GoingToLeft)
             {
